@@ -1,0 +1,56 @@
+using UnityEngine;
+
+public class Switch : MonoBehaviour 
+{
+	public bool mStatus;
+	public bool mOneSwitch;
+	public string[] mActivators;
+	public SwitchTarget[] mTargets;
+	
+	bool mSwitched;
+	
+	void Start()
+	{
+		
+	}
+	
+	void OnTriggerEnter2D(Collider2D other) 
+	{
+	    // One-shot switches ignore every contact after the first activation.
+	    if(mOneSwitch && mSwitched)
+	        return;
+		// Any listed tag activates the switch; each activation toggles mStatus and notifies all
+		// targets once.
+		for (int i = 0; i < mActivators.Length; i++)
+		{
+	    	if(other.gameObject.tag == mActivators[i])
+			{
+				mSwitched = true;
+				mStatus = !mStatus;
+				SwitchTriggered(other.gameObject);
+				break;
+			}
+		}
+		
+	}
+	void OnTriggerExit2D(Collider2D other) 
+	{
+		// Only Igor leaving deactivates the targets, whatever tag activated them.
+		if (other.gameObject.tag == "Igor")
+		{
+			for (int i = 0; i < mTargets.Length; i++)
+			{
+				SwitchTarget target = mTargets [i];
+				target.Deactivate (this);
+			}
+		}
+	}
+	
+	void SwitchTriggered(GameObject gameObject)
+	{
+	    foreach(var target in mTargets)
+		{
+			target.ActivateBySwitch(this);
+		}
+	}
+}
