@@ -25,6 +25,7 @@ public static class Program
 						go.SendMessage(words[1] == "quit" ? "OnPressQuit" : "OnPressPlay");
 					}
 				}
+				LoadRequested();
 			}
 			else
 			{
@@ -32,7 +33,11 @@ public static class Program
 				Input.held = new HashSet<string>();
 				foreach (string word in words)
 				{
-					if (!(word.StartsWith("x") && int.TryParse(word.Substring(1), out frames)))
+					if (word.StartsWith("x") && int.TryParse(word.Substring(1), out int count))
+					{
+						frames = count;
+					}
+					else
 					{
 						Input.held.Add(word);
 					}
@@ -43,7 +48,6 @@ public static class Program
 					LoadRequested();
 				}
 			}
-			LoadRequested();
 			if (Application.quitRequested)
 			{
 				Console.WriteLine("quit");
