@@ -155,13 +155,15 @@ public static class Scenes
 		npc.AddComponent<NPCController>().controller = game;
 		Box(npc, 80, 120);
 
-		GameObject walker = Make("KnightMover", 1900, 65);
+		// Its pivot is at its feet, under its box, where its ray starts.
+		GameObject walker = Make("KnightMover", 1900, 5);
 		PlayerMovement walking = walker.AddComponent<PlayerMovement>();
 		walking.controller = game;
 		walking.mSpeed = 5;
 		walking.mJumpTime = 0.5f;
 		walking.mJumpForce = 10;
 		Box(walker, 80, 120);
+		walker.GetComponent<BoxCollider2D>().offset = new Vector2(0, 61);
 		PlayerMovement flying = Make("GhostMover", 1900, 400).AddComponent<PlayerMovement>();
 		flying.characterType = PlayerMovement.CharacterType.Ghost;
 		flying.controller = game;

@@ -12,7 +12,7 @@ public class ChainObsticle : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Heights are first set to 422, then tweened from the right chain's dimensions.x, updating
+	/// Heights are first set to 422, then tweened from the right chain's height, updating
 	/// both chains' heights on every step.
 	/// </summary>
 	public void Resize(float tweenTime)
@@ -20,7 +20,7 @@ public class ChainObsticle : MonoBehaviour {
 		leftChain.dimensions= new Vector2(leftChain.dimensions.x, 422.0f );
 		rightChain.dimensions= new Vector2(rightChain.dimensions.x, 422.0f);
 
-		iTween.ValueTo(gameObject, iTween.Hash("time", tweenTime, "from", rightChain.dimensions.x, "to", 422,"easetype","linear","onupdate","enlargeChain","onupdatetarget",gameObject));
+		iTween.ValueTo(gameObject, iTween.Hash("time", tweenTime, "from", rightChain.dimensions.y, "to", 422,"easetype","linear","onupdate","enlargeChain","onupdatetarget",gameObject));
 	}
 	
 	public void ReturnToStart(float tweenTime)
@@ -29,7 +29,7 @@ public class ChainObsticle : MonoBehaviour {
 		rightChain.dimensions= new Vector2(rightChain.dimensions.x, 422.0f);
 		
 		// Tweens the heights toward startY, the object's world y recorded in Start.
-		iTween.ValueTo(gameObject, iTween.Hash("time", tweenTime, "from", rightChain.dimensions.x, "to", startY,"easetype","linear","onupdate","enlargeChain","onupdatetarget",gameObject));
+		iTween.ValueTo(gameObject, iTween.Hash("time", tweenTime, "from", rightChain.dimensions.y, "to", startY,"easetype","linear","onupdate","enlargeChain","onupdatetarget",gameObject));
 	}
 	
 	

@@ -20,7 +20,7 @@ public class GhostSensor : MonoBehaviour
 	        if (currentInterface.CanBeInfested())
 	        {
 	            currentInterface.Infest();
-	            ghost.mInfesting = false;
+	            ghost.mInfesting = true;
 	        }
 	    }
         

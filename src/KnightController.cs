@@ -28,6 +28,11 @@ public class KnightController : Player {
 		{
 			MovementManagement();
 		}
+		// A release after switching hero still stops the walking bob.
+		else if(Input.GetButtonUp ("Right") || Input.GetButtonUp ("Left"))
+		{
+			iTween.Stop(gameObject);
+		}
 	}
 	
 	void FixedUpdate()

@@ -56,7 +56,7 @@ public class PlayerMovement : MonoBehaviour {
 				mJumpVector = new Vector3(horAxis, 1, 0);
 				// The ray probes 0.2 units straight down from the pivot.
 				RaycastHit2D hit =  Physics2D.Raycast(new Vector2(transform.position.x, transform.position.y ), -Vector2.up, 0.2f);				
-				if (hit.distance < 0.2f)
+				if (hit.collider != null && hit.distance < 0.2f)
 				{
 					StartCoroutine(JumpRoutine());
 					// mJumping blocks another jump until JumpRoutine ends.

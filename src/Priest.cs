@@ -13,12 +13,12 @@ public class Priest : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Lunges 40% of the distance toward the ghost along x over one second; a distance of 100 gives
-	/// a move of 40.
+	/// Lunges 40% of the x distance toward the ghost along x over one second; a distance of 100
+	/// gives a move of 40.
 	/// </summary>
 	public void CatchGhost(GhostController ghost)
 	{
-		float dist = Vector3.Distance(transform.position, ghost.transform.position);
+		float dist = Mathf.Abs(ghost.transform.position.x - transform.position.x);
 		
 		// The sign flips when the ghost is to the left of the priest.
 		if((ghost.transform.position - transform.position).x < 0)

@@ -35,9 +35,11 @@ public class Switch : MonoBehaviour
 	}
 	void OnTriggerExit2D(Collider2D other) 
 	{
-		// Only Igor leaving deactivates the targets, whatever tag activated them.
-		if (other.gameObject.tag == "Igor")
+		// Only Igor leaving an active switch deactivates the targets, whatever tag activated them,
+		// and turns the switch off.
+		if (other.gameObject.tag == "Igor" && mStatus)
 		{
+			mStatus = false;
 			for (int i = 0; i < mTargets.Length; i++)
 			{
 				SwitchTarget target = mTargets [i];

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Reacts to a Switch by tag: a "Bridge" lowers with its chain, a "Chandelier" starts falling under
-/// physics.
+/// Reacts to a Switch by tag: a "Bridge" lowers with its chain while the switch is on and rises when
+/// it turns off, a "Chandelier" starts falling under physics.
 /// </summary>
 public class SwitchTarget : MonoBehaviour {
 
@@ -23,7 +23,10 @@ public class SwitchTarget : MonoBehaviour {
 		if (activator.gameObject.tag == "Switch"){
 			activator.GetComponent<tk2dSpriteAnimator>().Play("down");
 		}
-		if (gameObject.tag == "Bridge"){
+		if (gameObject.tag == "Bridge" && !status){
+			Deactivate(activator);
+		}
+		else if (gameObject.tag == "Bridge"){
 			float time = 1.5f;
 			iTween.MoveBy(gameObject, iTween.Hash("y", -291, "time", time, "easetype", iTween.EaseType.linear));
 			// Chain resize gets the same duration as the move so both finish together.
@@ -35,9 +38,13 @@ public class SwitchTarget : MonoBehaviour {
 	}
 	
 	public void Deactivate(Switch activator){
+		// Only a bridge has anything to undo.
+		if (gameObject.tag != "Bridge"){
+			return;
+		}
 		float time = 3;
-		// Rises only 150 of the 291 units lowered, over twice the time.
-		iTween.MoveBy(gameObject, iTween.Hash("y", 150, "time", time, "easetype", iTween.EaseType.linear));
+		// Rises back the 291 units lowered, over twice the time.
+		iTween.MoveBy(gameObject, iTween.Hash("y", 291, "time", time, "easetype", iTween.EaseType.linear));
 		gameObject.GetComponent<ChainObsticle>().ReturnToStart(time);
 	}
 }

@@ -76,13 +76,14 @@ namespace UnityEngine
 
 	public struct RaycastHit2D
 	{
+		public Collider2D collider;
 		public float distance;
 	}
 
 	public static class Physics2D
 	{
 		// The nearest box within distance along the ray (0 when the ray starts inside one);
-		// a default hit when there is none.
+		// a hit with no collider when there is none.
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
 		{
 			RaycastHit2D hit = new RaycastHit2D();
@@ -100,6 +101,7 @@ namespace UnityEngine
 						&& enter < nearest)
 					{
 						nearest = enter;
+						hit.collider = box;
 						hit.distance = enter;
 					}
 				}

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -160,9 +162,15 @@ public class GameTests
 		Assert.False(igor.mIsInfested);
 		Possess();
 		Assert.True(igor.mIsInfested && igor.mSelected);
+		TextWriter output = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
 		Hold(10);
 		Hold(1, "Infest");
+		Console.SetOut(output);
 		Assert.True(igor.mIsInfested);
+		// The ghost, already infesting, does not infest again.
+		Assert.DoesNotContain("igor: infest", log.ToString());
 		Hold(30);
 		Assert.InRange(Vector3.Distance(At("Ghost"), At("Igor")), 0, 15);
 		Assert.Equal(0.01, Find("Ghost").transform.localScale.x, 0.001);
@@ -190,7 +198,13 @@ public class GameTests
 		Assert.Equal(422, Find("RightChain").GetComponent<tk2dTiledSprite>().dimensions.y, 0.01);
 		Hold(60, "Left");
 		Hold(200);
-		Assert.Equal(y - 141, At("Bridge").y, 0.01);
+		Assert.Equal(y, At("Bridge").y, 0.01);
+		Hold(60, "Right");
+		Hold(100);
+		Assert.Equal(y - 291, At("Bridge").y, 0.01);
+		Hold(60, "Left");
+		Hold(200);
+		Assert.Equal(y, At("Bridge").y, 0.01);
 	}
 
 	[Fact]
@@ -217,7 +231,7 @@ public class GameTests
 			Hold(1, "Up");
 		}
 		Hold(70);
-		Assert.Equal(priest.x - 0.4 * Vector3.Distance(priest, ghost), At("Priest").x, 0.01);
+		Assert.Equal(priest.x - 0.4 * (priest.x - ghost.x), At("Priest").x, 0.01);
 	}
 
 	[Fact]
@@ -256,7 +270,11 @@ public class GameTests
 		Hold(1, "Jump");
 		Hold(15);
 		Assert.True(At("KnightMover").y > walker.y + 50);
+		Hold(15);
+		float top = At("KnightMover").y;
+		Hold(1, "Jump");
+		Assert.True(At("KnightMover").y < top);
 		Hold(60);
-		Assert.InRange(At("KnightMover").y, 50, 70);
+		Assert.InRange(At("KnightMover").y, 0, 10);
 	}
 }
