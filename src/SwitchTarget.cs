@@ -23,7 +23,7 @@ public class SwitchTarget : MonoBehaviour {
 		if (activator.gameObject.tag == "Switch"){
 			activator.GetComponent<tk2dSpriteAnimator>().Play("down");
 		}
-		if (gameObject.tag == "Bridge" && !status){
+		if (!status){
 			Deactivate(activator);
 		}
 		else if (gameObject.tag == "Bridge"){
