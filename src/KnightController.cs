@@ -109,12 +109,10 @@ public class KnightController : Player {
 	{
 		if(other.gameObject.tag == Tags.Floor)
 		{
-			float knightBottom = mCollider.bounds.center.y + mCollider.bounds.extents.y;
-			// knightTop holds the lower edge of the collider bounds, and knightBottom holds the
-			// upper edge.
-			float knightTop = mCollider.bounds.center.y - mCollider.bounds.extents.y;
-			// Grounded only when that lower edge is above the floor's pivot.
-			if(knightTop > other.gameObject.transform.position.y)
+			float knightTop = mCollider.bounds.center.y + mCollider.bounds.extents.y;
+			float knightBottom = mCollider.bounds.center.y - mCollider.bounds.extents.y;
+			// Grounded only when the knight's lower edge is above the floor's pivot.
+			if(knightBottom > other.gameObject.transform.position.y)
 			{
 				mGrounded = true;
 			} else
