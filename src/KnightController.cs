@@ -93,8 +93,6 @@ public class KnightController : Player {
 		float timer = 0f;
 		while (timer < mJumpTime)
 		{
-			float proportion = timer / mJumpTime;
-			
 			// Pushes straight up with mJumpForce * 10 every frame for mJumpTime seconds; with a
 			// force of 1 that is 10 per frame.
 			gameObject.GetComponent<Rigidbody2D>().AddForce(mJumpVector * mJumpForce * 10);
