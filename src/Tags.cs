@@ -11,6 +11,6 @@ public static class Tags
 	public static string Priest = "Priest";
 	public static string Igor = "Igor";
 	public static string Guard = "Guard";
-	public static string Princes = "Princess";
+	public static string Princess = "Princess";
 	public static string Trap = "Trap";
 }
