@@ -37,7 +37,7 @@ public class Switch : MonoBehaviour
 	{
 		// Only Igor leaving an active switch deactivates the targets, whatever tag activated them,
 		// and turns the switch off.
-		if (other.gameObject.tag == "Igor" && mStatus)
+		if (other.gameObject.tag == Tags.Igor && mStatus)
 		{
 			mStatus = false;
 			for (int i = 0; i < mTargets.Length; i++)
