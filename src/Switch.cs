@@ -48,7 +48,7 @@ public class Switch : MonoBehaviour
 		}
 	}
 	
-	void SwitchTriggered(GameObject gameObject)
+	void SwitchTriggered(GameObject other)
 	{
 	    foreach(var target in mTargets)
 		{
