@@ -4,7 +4,7 @@ public class GhostSensor : MonoBehaviour
 {
 	public GhostController ghost;
     private bool popupShown = false;
-    private IInfestable currentInterface;
+    private IInfestable currentInfestable;
     // Use this for initialization
 	void Start () {
 	
@@ -15,11 +15,11 @@ public class GhostSensor : MonoBehaviour
 	{
 	    // Infests only while an infestable object is in range and the ghost is not already
 	    // infesting.
-	    if (Input.GetButtonDown("Infest") && currentInterface!=null && !ghost.mInfesting)
+	    if (Input.GetButtonDown("Infest") && currentInfestable!=null && !ghost.mInfesting)
 	    {
-	        if (currentInterface.CanBeInfested())
+	        if (currentInfestable.CanBeInfested())
 	        {
-	            currentInterface.Infest();
+	            currentInfestable.Infest();
 	            ghost.mInfesting = true;
 	        }
 	    }
@@ -42,7 +42,7 @@ public class GhostSensor : MonoBehaviour
                     iEntity.ShowPopup();
 	            }
 	            // The latest infestable entered replaces the previous one.
-	            currentInterface = iEntity;
+	            currentInfestable = iEntity;
 	        }
 	    }
 	}
@@ -57,7 +57,7 @@ public class GhostSensor : MonoBehaviour
             {
                 // Leaving any infestable clears the target, even if another one is still
                 // overlapped.
-                currentInterface = null;
+                currentInfestable = null;
             }
         }
 	}
