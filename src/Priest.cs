@@ -18,13 +18,8 @@ public class Priest : MonoBehaviour {
 	/// </summary>
 	public void CatchGhost(GhostController ghost)
 	{
-		float dist = Mathf.Abs(ghost.transform.position.x - transform.position.x);
-		
-		// The sign flips when the ghost is to the left of the priest.
-		if((ghost.transform.position - transform.position).x < 0)
-		{
-			dist*=-1;
-		}
+		// Negative when the ghost is to the left of the priest.
+		float dist = (ghost.transform.position - transform.position).x;
 		
 		iTween.MoveBy(gameObject, iTween.Hash("x", dist * 0.4f, "time", 1.0f, "easetype", iTween.EaseType.linear));	
 	}

@@ -213,11 +213,6 @@ namespace UnityEngine
 		{
 			return (float)Math.Sin(f);
 		}
-
-		public static float Abs(float f)
-		{
-			return Math.Abs(f);
-		}
 	}
 
 	public static class Time
